@@ -39,6 +39,24 @@ namespace ObtaTec
     }
 
     /// <summary>
+    /// Event interface _IFpScanerEvents_Event; the runtime creates the provider named here to
+    /// connect its events to the component's _IFpScanerEvents connection point.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(ObtaTec._IFpScanerEvents), typeof(ObtaTec._IFpScanerEvents_EventProvider))]
+    public interface _IFpScanerEvents_Event
+    {
+        /// <summary>
+        /// Raised for each captured image with its quality.
+        /// </summary>
+        event ObtaTec._IFpScanerEvents_ImageReceivedEventHandler ImageReceived;
+
+        /// <summary>
+        /// Raised when the device status changes.
+        /// </summary>
+        event ObtaTec._IFpScanerEvents_DeviceStatusEventHandler DeviceStatus;
+    }
+
+    /// <summary>
     /// Interface IFpScaner
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
@@ -87,6 +105,16 @@ namespace ObtaTec
         void PrintImageAt([global::System.Runtime.InteropServices.InAttribute()] int hdc, [global::System.Runtime.InteropServices.InAttribute()] int x, [global::System.Runtime.InteropServices.InAttribute()] int y, [global::System.Runtime.InteropServices.InAttribute()] int aWidth, [global::System.Runtime.InteropServices.InAttribute()] int aHeight);
     }
 
+    /// <summary>
+    /// Coclass interface FpScaner; new FpScaner() creates an FpScanerClass.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.Guid("ADB38433-C8D4-400E-85C7-66F6E2363709")]
+    [global::System.Runtime.InteropServices.CoClassAttribute(typeof(ObtaTec.FpScanerClass))]
+    public interface FpScaner : ObtaTec.IFpScaner, ObtaTec._IFpScanerEvents_Event
+    {
+    }
+
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(34)))]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("ObtaTec._IFpScanerEvents\0\0")]
@@ -131,6 +159,16 @@ namespace ObtaTec
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(14)]
         public virtual extern void PrintImageAt([global::System.Runtime.InteropServices.InAttribute()] int hdc, [global::System.Runtime.InteropServices.InAttribute()] int x, [global::System.Runtime.InteropServices.InAttribute()] int y, [global::System.Runtime.InteropServices.InAttribute()] int aWidth, [global::System.Runtime.InteropServices.InAttribute()] int aHeight);
+        
+        /// <summary>
+        /// Implemented by the COM runtime, which routes adding and removing handlers to the event provider.
+        /// </summary>
+        public virtual extern event ObtaTec._IFpScanerEvents_ImageReceivedEventHandler ImageReceived;
+        
+        /// <summary>
+        /// Implemented by the COM runtime like ImageReceived.
+        /// </summary>
+        public virtual extern event ObtaTec._IFpScanerEvents_DeviceStatusEventHandler DeviceStatus;
     }
 
     /// <summary>
