@@ -35,13 +35,13 @@ namespace Stubs
         /// <summary>Raises dispatch id 1 on every advised sink.</summary>
         public void ImageReceived(int quality)
         {
-            foreach (_IFpScanerEvents sink in new List<_IFpScanerEvents>(sinks.Values)) sink.ImageReceived(quality);
+            foreach (_IFpScanerEvents sink in sinks.Values) sink.ImageReceived(quality);
         }
 
         /// <summary>Raises dispatch id 2 on every advised sink.</summary>
         public void DeviceStatus(int status)
         {
-            foreach (_IFpScanerEvents sink in new List<_IFpScanerEvents>(sinks.Values)) sink.DeviceStatus(status);
+            foreach (_IFpScanerEvents sink in sinks.Values) sink.DeviceStatus(status);
         }
 
         public void EnumConnectionPoints(out IEnumConnectionPoints ppEnum) => throw new NotImplementedException();
