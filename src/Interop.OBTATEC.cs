@@ -17,8 +17,8 @@ namespace ObtaTec
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.Guid("6412E248-76EB-4B07-8C5B-ACED70D0421B")]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface _IFpScanerEvents
     {
         /// <summary>
@@ -61,7 +61,7 @@ namespace ObtaTec
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.Guid("ADB38433-C8D4-400E-85C7-66F6E2363709")]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDual | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface IFpScaner
     {
         /// <summary>
@@ -116,10 +116,10 @@ namespace ObtaTec
     }
 
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(34)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | global::System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("ObtaTec._IFpScanerEvents\0\0")]
     [global::System.Runtime.InteropServices.Guid("A5D75DF7-CD20-4395-8D76-9601A2C632E9")]
-    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     public partial class FpScanerClass : ObtaTec.IFpScaner, ObtaTec.FpScaner, ObtaTec._IFpScanerEvents_Event
     {
         
