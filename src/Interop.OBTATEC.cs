@@ -199,18 +199,18 @@ namespace ObtaTec
         /// handler attached the event is dropped, so an image can arrive unseen before anyone
         /// subscribes.
         /// </summary>
-        public void ImageReceived(int a)
+        public void ImageReceived(int nQuality)
         {
-            if (this.m_ImageReceivedDelegate != null) this.m_ImageReceivedDelegate(a);
+            if (this.m_ImageReceivedDelegate != null) this.m_ImageReceivedDelegate(nQuality);
         }
         
         /// <summary>
         /// Raised for dispatch id 2; the status code goes straight through, and nothing here maps
         /// it to a meaning.
         /// </summary>
-        public void DeviceStatus(int a)
+        public void DeviceStatus(int DeviceStatus)
         {
-            if (this.m_DeviceStatusDelegate != null) this.m_DeviceStatusDelegate(a);
+            if (this.m_DeviceStatusDelegate != null) this.m_DeviceStatusDelegate(DeviceStatus);
         }
         
         /// <summary>
