@@ -25,12 +25,10 @@ namespace ObtaTec
 
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
             // This is the IID of the event interface whose connection point is requested from the
             // container.
             Guid tmpIID = new Guid(new byte[] { 0x48, 0xE2, 0x12, 0x64, 0xEB, 0x76, 7, 0x4B, 0x8C, 0x5B, 0xAC, 0xED, 0x70, 0xD0, 0x42, 0x1B });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            m_ConnectionPoint = tmpConnectionPoint as System.Runtime.InteropServices.ComTypes.IConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -45,11 +43,9 @@ namespace ObtaTec
                 // last handler was removed, since that removal sets it to null.
                 if (m_ConnectionPoint == null) Init();
                 _IFpScanerEvents_SinkHelper tmpSinkHelper = new _IFpScanerEvents_SinkHelper();
-                int tmpCookie = 0;
                 // Each handler gets its own sink helper and advise cookie. The cookie is stored so
                 // that Unadvise can later detach exactly this sink.
-                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpCookie);
-                tmpSinkHelper.m_dwCookie = tmpCookie;
+                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpSinkHelper.m_dwCookie);
                 tmpSinkHelper.m_ImageReceivedDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -113,9 +109,7 @@ namespace ObtaTec
             {
                 if (m_ConnectionPoint == null) Init();
                 _IFpScanerEvents_SinkHelper tmpSinkHelper = new _IFpScanerEvents_SinkHelper();
-                int tmpCookie = 0;
-                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpCookie);
-                tmpSinkHelper.m_dwCookie = tmpCookie;
+                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpSinkHelper.m_dwCookie);
                 tmpSinkHelper.m_DeviceStatusDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
